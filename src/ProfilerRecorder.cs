@@ -51,7 +51,7 @@ namespace ZalviVik.ProfilerRecorder
         /// </summary>
         private void Awake()
         {
-            Destroy(this.gameObject);
+            DontDestroyOnLoad(this.gameObject);
             this.recorderOutputs = this.GetComponents<IProfilerRecorderOutput>();
         }
 
