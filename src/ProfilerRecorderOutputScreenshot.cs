@@ -1,6 +1,7 @@
 namespace ZalviVik.ProfilerRecorder
 {
     using System;
+    using System.IO;
     using ZalviVik.SomaAttributes;
     using UnityEngine;
     using UnityEngine.SceneManagement;
@@ -39,9 +40,7 @@ namespace ZalviVik.ProfilerRecorder
                                 DateTime.Now.ToFileTime() + ".png";
             }
 
-            // The folder and file name are joined without a separator, so the location must end
-            // with one.
-            ScreenCapture.CaptureScreenshot(this.screenshotLocation + this.fileName);
+            ScreenCapture.CaptureScreenshot(Path.Combine(this.screenshotLocation, this.fileName));
         }
     }
 }
